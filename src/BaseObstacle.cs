@@ -28,3 +28,7 @@ public class RotatingObstacle : BaseObstacle
         transform.Rotate(Vector3.up * Time.deltaTime * dir);
     }
 }
+
+public class BaseObstacle : MonoBehaviour
+{
+}

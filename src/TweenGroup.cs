@@ -63,7 +63,7 @@ public class TweenGroup
         // throw.
         TweenItem _item = tweens.OrderByDescending(x => x.speed).First();
 
-        return _item.isTweening;
+        return !_item.isTweening;
     }
 
     /// <summary>

@@ -1,0 +1,6 @@
+public enum ActiveScreen
+{
+    Menu,
+    Game,
+    Tutorial
+}
