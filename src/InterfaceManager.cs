@@ -105,7 +105,7 @@ public class InterfaceManager : MonoBehaviour
     {
         // Volume doubles as the on/off state, where 0 means muted. Pause instead of Stop lets the
         // music resume where it left off.
-        var isPlaying = (Camera.main.audio.volume > 0) ? true : false;
+        var isPlaying = Camera.main.audio.volume > 0;
         if (isPlaying)
         {
             if (Camera.main.audio.isPlaying)
