@@ -22,8 +22,6 @@ public class TweenGroup
         {
             
         }
-
-        return;
     }
 
     public void DebugDraw()
