@@ -9,11 +9,11 @@ using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
     readonly StringWriter output = new StringWriter();
 
-    public JobTests()
+    public GameTests()
     {
         Console.SetOut(output);
     }
